@@ -1,5 +1,5 @@
 // Small working replacement for the CPC_CameraPath asset (an asset store camera path tool), written
-// from Turnoncamera's call: from Start it moves its object along its points over duration seconds.
+// from Turnoncamera's call: from its first frame it moves its object along its points over duration seconds.
 using System;
 using UnityEngine;
 
