@@ -14,7 +14,7 @@ public class Patrolligpoints : MonoBehaviour {
 				GetComponent<UnityEngine.AI.NavMeshAgent>().SetDestination(waypoints[number].transform.position);
 				GetComponent<UnityEngine.AI.NavMeshAgent> ().speed = speed;
 			}
-		} else {
+		} else if (waypoints.Length != 0) {
 			// Integer Random.Range excludes the upper bound, so the index is 0 to Length-1.
 			number = Random.Range(0,(waypoints.Length));
 			GetComponent<UnityEngine.AI.NavMeshAgent>().SetDestination(waypoints[number].transform.position);
