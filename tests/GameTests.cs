@@ -98,9 +98,6 @@ public class GameTests {
 		Do("Shop.Play");
 		var guard = GameObject.Find("Guard").GetComponent<Patrolligpoints>();
 		var wanderer = GameObject.Find("Wanderer").GetComponent<Patrolligpoints>();
-		var idle = new GameObject("Idle");
-		idle.AddComponent<UnityEngine.AI.NavMeshAgent>();
-		idle.AddComponent<Patrolligpoints>().waypoints = new GameObject[0];
 		var route = new List<int> { guard.number };
 		var picked = new HashSet<int>();
 		for (int frame = 0; frame < 200 * 32; frame++) {
